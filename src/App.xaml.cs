@@ -1,0 +1,10 @@
+using System.Windows;
+
+namespace SwapPuzzleApp
+{
+    public partial class App : Application
+    {
+    }
+
+    public delegate void ShowImageChangedEventHandler(object sender, ShowImageChangedEventArgs e);
+}

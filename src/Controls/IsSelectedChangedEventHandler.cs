@@ -1,0 +1,5 @@
+namespace SwapPuzzleApp.Controls
+{
+    public delegate void IsSelectedChangedEventHandler(object sender, IsSelectedChangedEventArgs e);
+    public delegate void PuzzleSolvedChangedEventHandler(object sender, IsPuzzleSolvedChangedEventArgs e);
+}

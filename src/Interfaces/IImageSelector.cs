@@ -1,0 +1,9 @@
+namespace SwapPuzzleApp.Interfaces
+{
+    public interface IImageSelector
+    {
+        string CurrentImageName { get; }
+
+        string GetNextImage();
+    }
+}
