@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 
 namespace SwapPuzzleApp
@@ -7,4 +8,8 @@ namespace SwapPuzzleApp
     }
 
     public delegate void ShowImageChangedEventHandler(object sender, ShowImageChangedEventArgs e);
+
+    public class ShowImageChangedEventArgs : EventArgs
+    {
+    }
 }

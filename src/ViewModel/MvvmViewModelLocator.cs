@@ -1,4 +1,6 @@
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Injection;
+using Unity.Lifetime;
 using SwapPuzzleApp.DataAccess;
 using SwapPuzzleApp.GameLogic;
 using SwapPuzzleApp.Interfaces;

@@ -1,0 +1,9 @@
+using System;
+
+namespace SwapPuzzleApp.Helpers
+{
+    public static class RandomGenerator
+    {
+        public static Random Random { get; } = new Random();
+    }
+}
