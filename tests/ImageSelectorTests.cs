@@ -38,8 +38,7 @@ namespace SwapPuzzleApp.Tests
             string[] firstRound = pictures.Select(p => Path.GetFileName(selector.GetNextImage())).ToArray();
             Assert.Equal(pictures.OrderBy(p => p), firstRound.OrderBy(p => p));
             string next = selector.GetNextImage();
-            Assert.Contains(Path.GetFileName(next), pictures);
-            Assert.Equal(Path.Combine(folder, Path.GetFileName(next)), next);
+            Assert.Contains(next, pictures.Select(p => Path.Combine(folder, p)));
             Assert.Equal(Path.GetFileNameWithoutExtension(next), selector.CurrentImageName);
         }
 
