@@ -280,25 +280,22 @@ namespace SwapPuzzleApp.ViewModel
 
         private void SendPuzzleResetMessage()
         {
-            PuzzleDataMessage puzzleSolvedMessage = CreatePuzzleMessage(PuzzleStatus.NewGame);
-            SendMessage(puzzleSolvedMessage);
+            SendMessage(CreatePuzzleMessage(PuzzleStatus.NewGame));
         }
 
         private void SendPuzzleStartedMessage()
         {
-            PuzzleDataMessage puzzleSolvedMessage = CreatePuzzleMessage(PuzzleStatus.Started);
-            SendMessage(puzzleSolvedMessage);
+            SendMessage(CreatePuzzleMessage(PuzzleStatus.Started));
         }
 
         private void SendPuzzleSolvedMessage()
         {
-            PuzzleDataMessage puzzleSolvedMessage = CreatePuzzleMessage(PuzzleStatus.Solved);
-            SendMessage(puzzleSolvedMessage);
+            SendMessage(CreatePuzzleMessage(PuzzleStatus.Solved));
         }
 
-        private void SendMessage(PuzzleDataMessage puzzleSolvedMessage)
+        private void SendMessage(PuzzleDataMessage puzzleMessage)
         {
-            MessengerInstance.Send<PuzzleDataMessage>(puzzleSolvedMessage);
+            MessengerInstance.Send<PuzzleDataMessage>(puzzleMessage);
         }
 
         private PuzzleDataMessage CreatePuzzleMessage(PuzzleStatus puzzleStatus)
