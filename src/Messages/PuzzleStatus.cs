@@ -1,7 +1,6 @@
 using SwapPuzzleApp.Types;
 namespace SwapPuzzleApp.Messages
 {
-    // Enums
     public enum PuzzleStatus
     {
         Solved,
