@@ -13,7 +13,7 @@ namespace SwapPuzzleApp.ViewModel
 
         public TimerViewModel()
         {
-            Time = TimeSpan.FromSeconds(0);
+            Time = TimeSpan.Zero;
             timer = new Timer(intervalInMiliseconds);
             timer.Elapsed += timer_Elapsed;
             MessengerInstance.Register<PuzzleDataMessage>(this, this.HandlePuzzleStatusMessage);
@@ -35,7 +35,7 @@ namespace SwapPuzzleApp.ViewModel
             if (status == PuzzleStatus.NewGame)
             {
                 timer.Stop();
-                Time = TimeSpan.FromSeconds(0);
+                Time = TimeSpan.Zero;
             }
         }
 
